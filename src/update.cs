@@ -176,6 +176,7 @@ namespace PelvaTia
 
 		private void BackgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
+			this.Invoke(new System.EventHandler(UpdateStart));
 			int i = 0;
 			for (i = 0; i <= UpDateXml.SelectNodes("/Xml/Files/Itme").Count - 1; i++) {
 				Label1.Text = "正在更新:" + 
@@ -208,7 +209,7 @@ namespace PelvaTia
 			try {
 				FileStr = FileStr.Replace("\\", "/");
 				if (!IsInsideTempPath(FileStr.Replace("/", "\\"))) {
-					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "失败");
+					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "失败", EventArgs.Empty);
 					return;
 				}
                 if (FileStr.IndexOf(".exe") == -1)
@@ -220,21 +221,21 @@ namespace PelvaTia
                 if (locationFileLength != 0 & fileLength == locationFileLength & FileStr.IndexOf(".exe") == -1)
                 { //相同并不是可执行文件
 					ListView1.Items[RowIndex].SubItems[1].Text = "未改动";
-					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "无内容更新跳过");
+					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "无内容更新跳过", EventArgs.Empty);
 					webResp.Close();
 					webResp.Close();
 					return;
 				}
 				if (fileLength <= 0) {
 					ListView1.Items[RowIndex].SubItems[1].Text = "无文件";
-					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "失败");
+					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "失败", EventArgs.Empty);
 					webResp.Close();
 					webResp.Close();
 					return;
 				}
 				double sumFileSize = 0;
-				this.Invoke(new System.EventHandler(ProgressBarRef), 0);
-				this.Invoke(new System.EventHandler(ProgressBarMax), (int)fileLength);
+				this.Invoke(new System.EventHandler(ProgressBarRef), 0, EventArgs.Empty);
+				this.Invoke(new System.EventHandler(ProgressBarMax), (int)fileLength, EventArgs.Empty);
 				Stream objLocalaSream = webResp.GetResponseStream();
 				StreamReader objStreamReader = new StreamReader(objLocalaSream);
 				//定义缓冲区
@@ -256,12 +257,12 @@ namespace PelvaTia
 					limit -= size;//对应修改剩余的长度
 					//把每次批量读入读取字节数的累加起来,以方便在进度控件上动态显示下载进度,下面的sumSize则是最终的累计值
 					sumFileSize += size;
-					this.Invoke(new System.EventHandler(ProgressBarRef), sumFileSize);
+					this.Invoke(new System.EventHandler(ProgressBarRef), sumFileSize, EventArgs.Empty);
 					float cFileSize = begiPosition / (float)(1024);
 					float TotalFileSize = readBuff.Length / (float)(1024);
 					int PercentComplete = (int)Math.Round((double)(cFileSize / TotalFileSize * 100));
 					ListView1.Items[RowIndex].SubItems[1].Text = PercentComplete + "%";
-					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + PercentComplete.ToString() + "%");
+					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + PercentComplete.ToString() + "%", EventArgs.Empty);
 					
 				}
 				
@@ -278,7 +279,7 @@ namespace PelvaTia
 				webResp.Close();
                 webResp.Close();
 			} catch (WebException e) {
-				this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + e.Message);
+				this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + e.Message, EventArgs.Empty);
 			}
 		}
 		#endregion'文件下载函数
@@ -354,7 +355,7 @@ namespace PelvaTia
 			try {
 				string[] Arr = (sender.ToString().Split('|'));
 				if (Arr.Length > 1 && (Conversions.ToDouble(Arr[0]) >= 0)) {
-					ListView1.Items[Conversions.ToInteger(Arr[0])].SubItems[2].Text = Arr[1].ToString();
+					ListView1.Items[Conversions.ToInteger(Arr[0])].SubItems[1].Text = Arr[1].ToString();
 				}
 			} catch (Exception ex) {
 			}

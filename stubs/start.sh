@@ -5,8 +5,7 @@
 set -e
 cd "$(dirname "$0")/.."
 dotnet build src/update.csproj
-rm -rf run
-mkdir run
+mkdir -p run
 cp src/bin/Debug/net48/* stubs/UpFileList.xml stubs/app.sh run/
 python3 -m http.server 8000 --bind 127.0.0.1 --directory stubs/server &
 server=$!

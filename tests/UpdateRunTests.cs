@@ -1,0 +1,84 @@
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PelvaTia.Tests
+{
+	public class UpdateRunTests
+	{
+		static byte[] Bytes(string text)
+		{
+			return Encoding.UTF8.GetBytes(text);
+		}
+
+		[Fact]
+		public void EachFileIsDownloadedWithItsProgressThenRunExeStartsAndTheWindowCloses()
+		{
+			using (var run = new UpdaterRun()) {
+				File.Delete("tool.exe");
+				File.Delete("a.txt");
+				run.Served["exe/tool.exe"] = Bytes("new tool");
+				run.Served["files/a.txt"] = Bytes("new text file");
+				Cursor cursor = null;
+				run.OnRequest = name => cursor = run.Form.Cursor;
+				run.Run("tool.exe", "a.txt");
+				Assert.Equal(Cursors.WaitCursor, cursor);
+				Assert.Equal("new tool", File.ReadAllText("tool.exe"));
+				Assert.Equal("new text file", File.ReadAllText("a.txt"));
+				Assert.Equal(new[] { "100%", "100%" }, run.Rows);
+				Assert.Equal(13, run.ProgressMaximum);
+				Assert.Equal(13, run.ProgressValue);
+				Assert.True(run.Form.IsDisposed);
+				Assert.True(run.Started());
+			}
+		}
+
+		[Fact]
+		public void AnUnchangedFileIsSkippedButAnExeIsAlwaysDownloaded()
+		{
+			using (var run = new UpdaterRun()) {
+				File.WriteAllText("tool.exe", "old tool");
+				File.WriteAllText("a.txt", "old text");
+				run.Served["exe/tool.exe"] = Bytes("new tool");
+				run.Served["files/a.txt"] = Bytes("new text");
+				run.Run("tool.exe", "a.txt");
+				Assert.Equal("new tool", File.ReadAllText("tool.exe"));
+				Assert.Equal("old text", File.ReadAllText("a.txt"));
+				Assert.Equal(new[] { "100%", "无内容更新跳过" }, run.Rows);
+			}
+		}
+
+		[Fact]
+		public void MissingAndOutsideNamesFailInTheirRowsAndTheOtherFilesStillDownload()
+		{
+			using (var run = new UpdaterRun()) {
+				string outside = Path.Combine(Path.GetDirectoryName(run.Folder), "x.txt");
+				File.Delete(outside);
+				File.Delete("b.txt");
+				run.Served["x.txt"] = Bytes("outside");
+				run.Served["files/b.txt"] = Bytes("b");
+				run.Run("..\\x.txt", "missing.txt", "b.txt");
+				Assert.Equal("失败", run.Rows[0]);
+				Assert.Contains("404", run.Rows[1]);
+				Assert.Equal("100%", run.Rows[2]);
+				Assert.False(File.Exists(outside));
+				Assert.Equal("b", File.ReadAllText("b.txt"));
+				Assert.True(run.Started());
+			}
+		}
+
+		[Fact]
+		public void AMissingOrEmptyListFileIsNotTaken()
+		{
+			using (var form = new update()) {
+				File.Delete("empty.xml");
+				Assert.False(form.FileTrue("empty.xml"));
+				File.WriteAllText("empty.xml", "");
+				Assert.False(form.FileTrue("empty.xml"));
+				File.WriteAllText("empty.xml", "<Xml/>");
+				Assert.True(form.FileTrue("empty.xml"));
+			}
+		}
+	}
+}
