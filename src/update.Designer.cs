@@ -40,6 +40,8 @@ namespace PelvaTia
 			global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(update));
 			this.GroupBox1 = new global::System.Windows.Forms.GroupBox();
 			this.Label1 = new global::System.Windows.Forms.Label();
+			this.Button1 = new global::System.Windows.Forms.Button();
+			this.Button2 = new global::System.Windows.Forms.Button();
 			this.ListView1 = new global::System.Windows.Forms.ListView();
 			this.ColumnHeader1 = new global::System.Windows.Forms.ColumnHeader();
 			this.ColumnHeader3 = new global::System.Windows.Forms.ColumnHeader();
@@ -55,6 +57,8 @@ namespace PelvaTia
 			//GroupBox1
 			//
 			this.GroupBox1.Controls.Add(this.Label1);
+			this.GroupBox1.Controls.Add(this.Button1);
+			this.GroupBox1.Controls.Add(this.Button2);
 			this.GroupBox1.Controls.Add(this.ListView1);
 			this.GroupBox1.Controls.Add(this.ProgressBar1);
 			this.GroupBox1.Location = new global::System.Drawing.Point(164, 10);
@@ -73,6 +77,24 @@ namespace PelvaTia
 			this.Label1.TabIndex = 2;
 			this.Label1.Text = "正在更新 ";
 			this.Label1.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
+			//
+			//Button1
+			//
+			this.Button1.Location = new global::System.Drawing.Point(386, 262);
+			this.Button1.Name = "Button1";
+			this.Button1.Size = new global::System.Drawing.Size(75, 23);
+			this.Button1.TabIndex = 3;
+			this.Button1.Text = "重试";
+			this.Button1.UseVisualStyleBackColor = true;
+			//
+			//Button2
+			//
+			this.Button2.Location = new global::System.Drawing.Point(467, 262);
+			this.Button2.Name = "Button2";
+			this.Button2.Size = new global::System.Drawing.Size(75, 23);
+			this.Button2.TabIndex = 4;
+			this.Button2.Text = "取消";
+			this.Button2.UseVisualStyleBackColor = true;
 			//
 			//ListView1
 			//
@@ -176,6 +198,38 @@ namespace PelvaTia
 			set { _Label1 = value; }
 		}
 		private global::System.Windows.Forms.Label _Label1;
+
+		internal virtual global::System.Windows.Forms.Button Button1 {
+			get { return _Button1; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			set {
+				global::System.EventHandler Button1_ClickEventHandler = Button1_Click;
+				if (_Button1 != null) {
+					_Button1.Click -= Button1_ClickEventHandler;
+				}
+				_Button1 = value;
+				if (_Button1 != null) {
+					_Button1.Click += Button1_ClickEventHandler;
+				}
+			}
+		}
+		private global::System.Windows.Forms.Button _Button1;
+
+		internal virtual global::System.Windows.Forms.Button Button2 {
+			get { return _Button2; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			set {
+				global::System.EventHandler Button2_ClickEventHandler = Button2_Click;
+				if (_Button2 != null) {
+					_Button2.Click -= Button2_ClickEventHandler;
+				}
+				_Button2 = value;
+				if (_Button2 != null) {
+					_Button2.Click += Button2_ClickEventHandler;
+				}
+			}
+		}
+		private global::System.Windows.Forms.Button _Button2;
 
 		internal virtual global::System.Windows.Forms.PictureBox LogoPictureBox {
 			get { return _LogoPictureBox; }
