@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 using Xunit;
 
 namespace PelvaTia.Tests
@@ -11,8 +10,8 @@ namespace PelvaTia.Tests
 		public void CancelDuringARunClosesTheWindowWithoutStartingRunExe()
 		{
 			using (var run = new UpdaterRun()) {
-				run.Served["files/a.txt"] = Encoding.UTF8.GetBytes("a");
-				run.Served["files/b.txt"] = Encoding.UTF8.GetBytes("b");
+				run.Served["files/a.txt"] = "a";
+				run.Served["files/b.txt"] = "b";
 				run.OnRequest = name => {
 					if (name == "files/b.txt") {
 						run.Form.BeginInvoke(new Action(run.Form.Button2.PerformClick));
@@ -31,7 +30,7 @@ namespace PelvaTia.Tests
 			using (var run = new UpdaterRun()) {
 				File.Delete("c.txt");
 				Directory.CreateDirectory("c.txt");
-				run.Served["files/c.txt"] = Encoding.UTF8.GetBytes("c");
+				run.Served["files/c.txt"] = "c";
 				int failures = 0;
 				run.Form.BackgroundWorker1.RunWorkerCompleted += (s, e) => {
 					if (e.Error != null) {

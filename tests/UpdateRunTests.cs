@@ -1,5 +1,4 @@
 using System.IO;
-using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,19 +6,14 @@ namespace PelvaTia.Tests
 {
 	public class UpdateRunTests
 	{
-		static byte[] Bytes(string text)
-		{
-			return Encoding.UTF8.GetBytes(text);
-		}
-
 		[Fact]
 		public void EachFileIsDownloadedWithItsProgressThenRunExeStartsAndTheWindowCloses()
 		{
 			using (var run = new UpdaterRun()) {
 				File.Delete("tool.exe");
 				File.Delete("a.txt");
-				run.Served["exe/tool.exe"] = Bytes("new tool");
-				run.Served["files/a.txt"] = Bytes("new text file");
+				run.Served["exe/tool.exe"] = "new tool";
+				run.Served["files/a.txt"] = "new text file";
 				Cursor cursor = null;
 				run.OnRequest = name => cursor = run.Form.Cursor;
 				run.Run("tool.exe", "a.txt");
@@ -40,8 +34,8 @@ namespace PelvaTia.Tests
 			using (var run = new UpdaterRun()) {
 				File.WriteAllText("tool.exe", "old tool");
 				File.WriteAllText("a.txt", "old text");
-				run.Served["exe/tool.exe"] = Bytes("new tool");
-				run.Served["files/a.txt"] = Bytes("new text");
+				run.Served["exe/tool.exe"] = "new tool";
+				run.Served["files/a.txt"] = "new text";
 				run.Run("tool.exe", "a.txt");
 				Assert.Equal("new tool", File.ReadAllText("tool.exe"));
 				Assert.Equal("old text", File.ReadAllText("a.txt"));
@@ -56,8 +50,8 @@ namespace PelvaTia.Tests
 				string outside = Path.Combine(Path.GetDirectoryName(run.Folder), "x.txt");
 				File.Delete(outside);
 				File.Delete("b.txt");
-				run.Served["x.txt"] = Bytes("outside");
-				run.Served["files/b.txt"] = Bytes("b");
+				run.Served["x.txt"] = "outside";
+				run.Served["files/b.txt"] = "b";
 				run.Run("..\\x.txt", "missing.txt", "b.txt");
 				Assert.Equal("失败", run.Rows[0]);
 				Assert.Contains("404", run.Rows[1]);

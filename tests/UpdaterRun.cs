@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -19,7 +20,7 @@ namespace PelvaTia.Tests
 	sealed class UpdaterRun : IDisposable
 	{
 		public readonly string Folder = Application.StartupPath;
-		public readonly Dictionary<string, byte[]> Served = new Dictionary<string, byte[]>();
+		public readonly Dictionary<string, string> Served = new Dictionary<string, string>();
 		public Action<string> OnRequest = name => { };
 		public readonly update Form;
 		public string[] Rows;
@@ -59,8 +60,9 @@ namespace PelvaTia.Tests
 				}
 				string name = context.Request.Url.AbsolutePath.TrimStart('/');
 				OnRequest(name);
-				byte[] body;
-				if (Served.TryGetValue(name, out body)) {
+				string text;
+				if (Served.TryGetValue(name, out text)) {
+					byte[] body = Encoding.UTF8.GetBytes(text);
 					context.Response.ContentLength64 = body.Length;
 					context.Response.OutputStream.Write(body, 0, body.Length);
 				} else {
