@@ -212,11 +212,12 @@ namespace PelvaTia
 					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "失败", EventArgs.Empty);
 					return;
 				}
+                string fileUrl = Url;
                 if (FileStr.IndexOf(".exe") == -1)
                 {
-                    Url = Domain;
+                    fileUrl = Domain;
                 }
-                WebResponse webResp = WebRequest.Create(Url + FileStr).GetResponse();
+                WebResponse webResp = WebRequest.Create(fileUrl + FileStr).GetResponse();
 				fileLength = webResp.ContentLength;//取得文件大小
                 if (locationFileLength != 0 & fileLength == locationFileLength & FileStr.IndexOf(".exe") == -1)
                 { //相同并不是可执行文件

@@ -36,10 +36,10 @@ namespace PelvaTia.Tests
 				File.WriteAllText("a.txt", "old text");
 				run.Served["exe/tool.exe"] = "new tool";
 				run.Served["files/a.txt"] = "new text";
-				run.Run("tool.exe", "a.txt");
+				run.Run("a.txt", "tool.exe");
 				Assert.Equal("new tool", File.ReadAllText("tool.exe"));
 				Assert.Equal("old text", File.ReadAllText("a.txt"));
-				Assert.Equal(new[] { "100%", "无内容更新跳过" }, run.Rows);
+				Assert.Equal(new[] { "无内容更新跳过", "100%" }, run.Rows);
 			}
 		}
 
