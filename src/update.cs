@@ -98,6 +98,7 @@ namespace PelvaTia
 			}
 			catch (Exception ex)
 			{
+				Domain = Url;
 			}
         	appName = UpDateXml.SelectNodes("/Xml/RunExe").Item(0).FirstChild.Value;
 			currentName = UpDateXml.SelectNodes("/Xml/currentExe").Item(0).FirstChild.Value;
