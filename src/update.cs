@@ -71,9 +71,6 @@ namespace PelvaTia
             objMemoryStream.Dispose();
             objBorderPen.Dispose();
             objArrowPen.Dispose();
-            
-            Control.CheckForIllegalCrossThreadCalls =false ;
-        
         }
 
 		private void Timer1_Tick(object sender, System.EventArgs e)
@@ -180,8 +177,8 @@ namespace PelvaTia
 			this.Invoke(new System.EventHandler(UpdateStart));
 			int i = 0;
 			for (i = 0; i <= UpDateXml.SelectNodes("/Xml/Files/Itme").Count - 1; i++) {
-				Label1.Text = "正在更新:" + 
-					Application.StartupPath + "\\" + UpDateXml.SelectNodes("/Xml/Files/Itme")[i].Attributes["Name"].Value;
+				this.Invoke(new Action(() => Label1.Text = "正在更新:" + 
+					Application.StartupPath + "\\" + UpDateXml.SelectNodes("/Xml/Files/Itme")[i].Attributes["Name"].Value));
 				long locationFileLength = 0;
 				try {
 					if (File.Exists(Application.StartupPath + "\\" + UpDateXml.SelectNodes("/Xml/Files/Itme")[i].Attributes["Name"].Value)) {
@@ -222,14 +219,14 @@ namespace PelvaTia
 				fileLength = webResp.ContentLength;//取得文件大小
                 if (locationFileLength != 0 & fileLength == locationFileLength & FileStr.IndexOf(".exe") == -1)
                 { //相同并不是可执行文件
-					ListView1.Items[RowIndex].SubItems[1].Text = "未改动";
+					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "未改动", EventArgs.Empty);
 					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "无内容更新跳过", EventArgs.Empty);
 					webResp.Close();
 					webResp.Close();
 					return;
 				}
 				if (fileLength <= 0) {
-					ListView1.Items[RowIndex].SubItems[1].Text = "无文件";
+					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "无文件", EventArgs.Empty);
 					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "失败", EventArgs.Empty);
 					webResp.Close();
 					webResp.Close();
@@ -263,7 +260,6 @@ namespace PelvaTia
 					float cFileSize = begiPosition / (float)(1024);
 					float TotalFileSize = readBuff.Length / (float)(1024);
 					int PercentComplete = (int)Math.Round((double)(cFileSize / TotalFileSize * 100));
-					ListView1.Items[RowIndex].SubItems[1].Text = PercentComplete + "%";
 					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + PercentComplete.ToString() + "%", EventArgs.Empty);
 					
 				}

@@ -17,6 +17,7 @@ namespace PelvaTia.Tests
 {
 	// Runs the updater as Main runs it, in the test's output folder (its Application.StartupPath and working folder),
 	// against an update server on 127.0.0.1: .exe files under Url (exe/), the others under Domain (files/).
+	// The cross-thread check is on, so a control touched off the UI thread fails the run.
 	sealed class UpdaterRun : IDisposable
 	{
 		public readonly string Folder = Application.StartupPath;
@@ -42,6 +43,7 @@ namespace PelvaTia.Tests
 			Process.Start("chmod", "+x started.sh").WaitForExit();
 			File.Delete("started");
 			Form = My.MyProject.Forms.update;
+			Form.Load += (s, e) => Control.CheckForIllegalCrossThreadCalls = true;
 			Form.Disposed += (s, e) => {
 				Rows = Form.ListView1.Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).ToArray();
 				ProgressValue = Form.ProgressBar1.Value;
