@@ -222,13 +222,11 @@ namespace PelvaTia
 					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "未改动", EventArgs.Empty);
 					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "无内容更新跳过", EventArgs.Empty);
 					webResp.Close();
-					webResp.Close();
 					return;
 				}
 				if (fileLength <= 0) {
 					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "无文件", EventArgs.Empty);
 					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + "失败", EventArgs.Empty);
-					webResp.Close();
 					webResp.Close();
 					return;
 				}
@@ -275,7 +273,6 @@ namespace PelvaTia
 				objStreamReader.Close();
 				objFileStream.Close();
 				webResp.Close();
-                webResp.Close();
 			} catch (WebException e) {
 				this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + e.Message, EventArgs.Empty);
 			}
