@@ -236,7 +236,7 @@ namespace PelvaTia
 				Stream objLocalaSream = webResp.GetResponseStream();
 				StreamReader objStreamReader = new StreamReader(objLocalaSream);
 				//定义缓冲区
-				byte[] readBuff = new byte[(int)(fileLength - 1) + 1];
+				byte[] readBuff = new byte[(int)fileLength];
 				int limit = readBuff.Length;
 				int begiPosition = 0;
                 while (fileLength > 0)
@@ -257,7 +257,7 @@ namespace PelvaTia
 					this.Invoke(new System.EventHandler(ProgressBarRef), sumFileSize, EventArgs.Empty);
 					float cFileSize = begiPosition / (float)(1024);
 					float TotalFileSize = readBuff.Length / (float)(1024);
-					int PercentComplete = (int)Math.Round((double)(cFileSize / TotalFileSize * 100));
+					int PercentComplete = (int)Math.Round(cFileSize / TotalFileSize * 100);
 					this.Invoke(new System.EventHandler(ListViewRef), RowIndex + "|" + PercentComplete.ToString() + "%", EventArgs.Empty);
 					
 				}
@@ -348,9 +348,9 @@ namespace PelvaTia
 		public void ListViewRef(object sender, EventArgs e)
 		{
 			try {
-				string[] Arr = (sender.ToString().Split('|'));
+				string[] Arr = sender.ToString().Split('|');
 				if (Arr.Length > 1 && (Conversions.ToDouble(Arr[0]) >= 0)) {
-					ListView1.Items[Conversions.ToInteger(Arr[0])].SubItems[1].Text = Arr[1].ToString();
+					ListView1.Items[Conversions.ToInteger(Arr[0])].SubItems[1].Text = Arr[1];
 				}
 			} catch (Exception ex) {
 			}
